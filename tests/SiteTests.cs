@@ -36,6 +36,7 @@ public class SiteTests
         Assert.Contains($"{name}@x.org", Get("Admin/AdminHome"));
         Assert.Contains($"s{name}, semester 5", Get("Admin/AdminHome"));
         Post(c, "Admin/updateStudent", $"username={name}&email=new{name}@x.org");
+        Post(Session(), "Admin/updateStudent", $"username={name}&email=other@x.org");
         Assert.Contains($"new{name}@x.org", Get("Admin/AdminHome"));
     }
 

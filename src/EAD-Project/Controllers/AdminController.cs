@@ -24,6 +24,7 @@ namespace EAD_Project.Controllers
 
         public ActionResult updateStudent(teacher t)
         {
+            t.username = (String)Session["username"];
             oneGroupDB obj = new oneGroupDB();
             obj.updateTeacher(t);
             return RedirectToAction("AdminHome");
