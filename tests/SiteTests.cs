@@ -35,7 +35,7 @@ public class SiteTests
         Assert.EndsWith("/Admin/AdminHome", Post(c, "Home/addStudentinDB", $"username=s{name}&password=sp&semester=5"));
         Assert.Contains($"{name}@x.org", Get("Admin/AdminHome"));
         Assert.Contains($"s{name}, semester 5", Get("Admin/AdminHome"));
-        Post(c, "Admin/updateStudent", $"username={name}&email=new{name}@x.org");
+        Post(c, "Admin/updateStudent", $"email=new{name}@x.org");
         Post(Session(), "Admin/updateStudent", $"username={name}&email=other@x.org");
         Assert.Contains($"new{name}@x.org", Get("Admin/AdminHome"));
     }
