@@ -39,11 +39,11 @@ namespace EAD_Project.Controllers
             t.username = (String)Session["username"];
             t.password = CurrentPassword;
             oneGroupDB obj = new oneGroupDB();
-            bool k = obj.isTeacherPasswordCorrect(t);
+            bool isPasswordCorrect = obj.isTeacherPasswordCorrect(t);
             if (NewPassword.Equals(NewPasswordCheck))
             {
                 
-                if (k)
+                if (isPasswordCorrect)
                 {
                     obj.updateTeacherPassword(t, NewPassword);
                     Session["passCheck"] = true;
