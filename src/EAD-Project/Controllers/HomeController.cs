@@ -19,10 +19,10 @@ namespace EAD_Project.Controllers
             obj.addStudent(s);
             return RedirectToAction("AdminHome", "Admin");
         }
-        public ActionResult addTeacherinDB(teacher s)
+        public ActionResult addTeacherinDB(teacher t)
         {
             oneGroupDB obj = new oneGroupDB();
-            obj.addTeacher(s);
+            obj.addTeacher(t);
             return RedirectToAction("Login", "Home");
         }
         public ActionResult Start()
@@ -91,12 +91,12 @@ namespace EAD_Project.Controllers
             if (result.Equals("teacher"))
             {
                 //checking is valid teacher
-                teacher s = new teacher();
-                s.username = un;
-                s.password = ps;
-                if (obj.isValidTeacher(s))
+                teacher t = new teacher();
+                t.username = un;
+                t.password = ps;
+                if (obj.isValidTeacher(t))
                 {
-                    Session["username"] = s.username;
+                    Session["username"] = t.username;
                     ViewBag.validUser = true;
                     return RedirectToAction("AdminHome", "Admin");
                 }

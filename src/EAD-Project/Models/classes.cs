@@ -75,9 +75,9 @@ namespace EAD_Project.Models
         }
 
 
-        public Boolean isValidTeacher(teacher s)
+        public Boolean isValidTeacher(teacher t)
         {
-            List<teacher> lst = db.teachers.Where(x => x.username.Equals(s.username) && x.password.Equals(s.password)).ToList();
+            List<teacher> lst = db.teachers.Where(x => x.username.Equals(t.username) && x.password.Equals(t.password)).ToList();
             if (lst.Count == 0)
             {
                 return false;
