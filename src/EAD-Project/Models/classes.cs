@@ -45,13 +45,13 @@ namespace EAD_Project.Models
 
         public String isStudentOrTeacher(String username)
         {
-            List<student> lst1 = db.students.Where(x => x.username.Equals(username)).ToList();
-            List<teacher> lst2 = db.teachers.Where(x => x.username.Equals(username)).ToList();
-            if (lst1.Count != 0)
+            List<student> students = db.students.Where(x => x.username.Equals(username)).ToList();
+            List<teacher> teachers = db.teachers.Where(x => x.username.Equals(username)).ToList();
+            if (students.Count != 0)
             {
                 return "student";
             }
-            else if (lst2.Count != 0)
+            else if (teachers.Count != 0)
             {
                 return "teacher";
             }
@@ -111,9 +111,9 @@ namespace EAD_Project.Models
         }
         public Boolean isSameUserName(String name)
         {
-            List<student> lst1 = db.students.Where(x => x.username.Equals(name)).ToList();
-            List<teacher> lst2 = db.teachers.Where(x => x.username.Equals(name)).ToList();
-            if (lst1.Count == 0 && lst2.Count == 0)
+            List<student> students = db.students.Where(x => x.username.Equals(name)).ToList();
+            List<teacher> teachers = db.teachers.Where(x => x.username.Equals(name)).ToList();
+            if (students.Count == 0 && teachers.Count == 0)
             {
                 return false;
             }
@@ -123,8 +123,8 @@ namespace EAD_Project.Models
 
         public int getSemester(String name)
         {
-            List<student> lst1 = db.students.Where(x => x.username.Equals(name)).ToList();
-            int sem = Convert.ToInt32(lst1[0].semester);
+            List<student> lst = db.students.Where(x => x.username.Equals(name)).ToList();
+            int sem = Convert.ToInt32(lst[0].semester);
             return sem;
         }
         public void updateTeacher(teacher t)
@@ -139,9 +139,9 @@ namespace EAD_Project.Models
 
         public teacher getTeacherInfo(String name)
         {
-            List<teacher> lst1 = db.teachers.Where(x => x.username.Equals(name)).ToList();
+            List<teacher> lst = db.teachers.Where(x => x.username.Equals(name)).ToList();
             teacher tt = new teacher();
-            if (lst1.Count == 0)
+            if (lst.Count == 0)
             {
 
                 tt.username = "";
@@ -150,8 +150,8 @@ namespace EAD_Project.Models
                 return tt;
             }
 
-            tt.username = lst1[0].username;
-            tt.email = lst1[0].email;
+            tt.username = lst[0].username;
+            tt.email = lst[0].email;
 
             return tt;
         }
